@@ -1,0 +1,67 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public partial class MENUprincipalONGUI : MonoBehaviour
+{
+    public MENUprincipalONGUI()
+    {
+        BotonPrendido = true;
+    }
+
+    // Use this for initialization
+    public virtual void Start()
+    {
+        var player = GameObject.Find("PropagLeadbolt");
+    }
+
+    public virtual void OnGUI()
+    {
+        bool siempre = true;
+        float targetWidth = 480;
+        float targetHeight = 800;
+        float xscale = (float)Screen.width / targetWidth;
+        float yscale = (float)Screen.height / targetHeight;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, (new Vector3(xscale, yscale, 1)));
+        GUI.skin = menuSkin;
+        float myWidth = Screen.width * 0.05f - xscale * 0.5f;
+        float myHeight = Screen.height * 0.55f - yscale * 0.5f;
+
+        GUILayout.BeginArea(new Rect(myWidth, myHeight, areaWidth, areaHeight));
+
+        if ( BotonPrendido == siempre)
+        { 
+            if (GUI.Button(new Rect(100,200,acepto.width,acepto.height),acepto, GUIStyle.none))
+            {
+                propaLeadbolt.SetActiveRecursively(true);
+                PlayerPrefs.SetInt("estadoP", 25);
+                habilitoSalida = true;
+            }
+        }
+        if ( GUI.Button(new Rect(100,120,skip.width, skip.height), skip, GUIStyle.none))
+        {
+            Application.LoadLevel(LuegoIrA);
+        }
+        GUILayout.EndArea();
+    }
+
+    // Update is called once per frame
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Application.LoadLevel("publicidad2013");
+        }
+        if ( PlayerPrefs.GetInt("estadoP") == 25)
+        {
+            BotonPrendido = false;
+            Application.LoadLevel(LuegoIrA);
+        }
+        if (habilitoSalida)
+        { 
+            contadorFloat1 += Time.deltaTime;
+            if (contadorFloat1 > 1.5f)
+            { Application.LoadLevel(LuegoIrA); }
+        }
+    }
+}

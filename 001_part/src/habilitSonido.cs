@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class habilitSonido : MonoBehaviour {
+	
+	// Use this for initialization
+	public virtual void Start () {
+        audio.mute = false;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () 
+    {
+        if (apagarSonido)
+        { audio.mute = true; }
+        if ( prenderSonido)
+        { audio.mute = false; }
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public partial class manejadorSonido : MonoBehaviour {
+	
+	// Use this for initialization
+	public virtual void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () 
+    {
+        bool siSono = true;
+        if (tocoBoton == siSono)
+        { tocoBoton = false; audio.PlayOneShot(sonidoRegalo); }
+
+        if (botonNoFunciona == siSono)
+        { botonNoFunciona = false; audio.PlayOneShot(sonidofallo); }
+
+        if (gritoTerror == siSono)
+        { gritoTerror = false; audio.PlayOneShot(grito); }
+	}
+}

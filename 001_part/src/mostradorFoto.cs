@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class mostradorFoto : MonoBehaviour {
+	
+	// Use this for initialization
+	public virtual void Start () {
+        mostrarFoto = false;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+        bool siempre = true;
+        if (mostrarFoto == siempre)
+        {
+            mostrarFoto = false;
+            fotoMiedo.SetActiveRecursively(true);
+        }
+	}
+}

@@ -3,6 +3,10 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Gui : MonoBehaviour {
+    public GUISkin menuSkin;
+    public float areaWidth, areaHeight, contadorAparecer, aparecerEnSegundos;
+    public bool habilitoLogo;
+    public string conReturnIrA;
 	
 	// Use this for initialization
 	public virtual void Start () {

@@ -4,6 +4,12 @@ using UnityEngine;
 [System.Serializable]
 public partial class botones : MonoBehaviour
 {
+    public GUISkin menuSkin;
+    public float areaWidth, areaHeight, contFloat;
+    public Texture2D boton;
+    public GameObject publicidad;
+    public bool boton1, boton2, boton3, boton4, boton5, boton6, boton7, botonSalir, unaVez, unaVez1, unicaUnicaVez;
+    public int contador;
 
     // Use this for initialization
     public virtual void Start()

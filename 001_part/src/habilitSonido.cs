@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class habilitSonido : MonoBehaviour {
+    public static bool apagarSonido, prenderSonido;
 	
 	// Use this for initialization
 	public virtual void Start () {

@@ -3,6 +3,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class manejadorSonido : MonoBehaviour {
+    public static bool tocoBoton, botonNoFunciona, gritoTerror;
+    public AudioClip sonidoRegalo, sonidofallo, grito;
 	
 	// Use this for initialization
 	public virtual void Start () {

@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class mediacionHeyzap : MonoBehaviour
 {
+    public static bool disparoMuestraVideo;
+    public bool testeoPrendido, voyAusarVideo, dispararSiempreUnaVez, disparoPublicidadIntersticial;
+    public float tiempoFloat;
     // Use this for initialization
     public virtual void Start()
     {

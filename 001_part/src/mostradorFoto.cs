@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class mostradorFoto : MonoBehaviour {
+    public static bool mostrarFoto;
+    public GameObject fotoMiedo;
 	
 	// Use this for initialization
 	public virtual void Start () {

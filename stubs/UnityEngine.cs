@@ -196,7 +196,6 @@ namespace UnityEngine
             Input.escape = false;
             if (Application.next == null) return false;
             Console.WriteLine("level " + Application.next);
-            GUI.shown.Clear();
             GameObject.scene = Application.levels[Application.next]().ToList();
             Application.next = null;
             return true;

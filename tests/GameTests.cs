@@ -28,7 +28,7 @@ public class GameTests
     [Fact]
     public void AcceptInMenuLoadsLeadboltAdsThenOpensTheGame()
     {
-        Assert.Matches(@"PropagLeadbolt active: True\ncom.android.LoadLibraries.cargarLeadInterestial\(\)\ncom.android.LoadLibraries.cargarLeadVideo\(\)\nlevel juegoMiedo1\n", Play("click 400 300"));
+        Assert.Matches(@"PropagLeadbolt active: True\ncom.android.LoadLibraries.cargarLeadInterestial\(\)\ncom.android.LoadLibraries.cargarLeadVideo\(\)\nbuttons: acepto.*\nbuttons: acepto.*\nlevel juegoMiedo1\n", Play("click 400 300\nwait 1.3\nwait 0.3"));
     }
 
     [Fact]

@@ -58,7 +58,7 @@ public partial class MENUprincipalONGUI : MonoBehaviour
         {
             Application.LoadLevel("publicidad2013");
         }
-        if ( PlayerPrefs.GetInt("estadoP") == 25)
+        if ( !habilitoSalida && PlayerPrefs.GetInt("estadoP") == 25)
         {
             BotonPrendido = false;
             Application.LoadLevel(LuegoIrA);

@@ -6,7 +6,7 @@ public partial class habilitSonido : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-        audio.mute = false;
+        audio.mute = false; prenderSonido = false;
 	}
 	
 	// Update is called once per frame

@@ -23,7 +23,6 @@ public partial class MENUprincipalONGUI : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool siempre = true;
         float targetWidth = 480;
         float targetHeight = 800;
         float xscale = (float)Screen.width / targetWidth;
@@ -35,7 +34,7 @@ public partial class MENUprincipalONGUI : MonoBehaviour
 
         GUILayout.BeginArea(new Rect(myWidth, myHeight, areaWidth, areaHeight));
 
-        if ( BotonPrendido == siempre)
+        if ( BotonPrendido)
         { 
             if (GUI.Button(new Rect(100,200,acepto.width,acepto.height),acepto, GUIStyle.none))
             {

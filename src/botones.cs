@@ -21,7 +21,6 @@ public partial class botones : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool siempre = true;
         float targetWidth = 800;
         float targetHeight = 480;
         float xscale = (float)Screen.width / targetWidth;
@@ -33,7 +32,7 @@ public partial class botones : MonoBehaviour
 
         GUILayout.BeginArea(new Rect(myWidth, myHeight, areaWidth, areaHeight));
 
-        if (boton1 == siempre)
+        if (boton1)
         { 
             if ( GUI.Button(new Rect(50,360,boton.width, boton.height),boton, GUIStyle.none))
             {
@@ -42,7 +41,7 @@ public partial class botones : MonoBehaviour
                 boton2 = true;
             }
         }
-        if (boton2 == siempre)
+        if (boton2)
         {
             if (GUI.Button(new Rect(250, 360, boton.width*0.9f, boton.height*0.9f), boton, GUIStyle.none))
             {
@@ -51,7 +50,7 @@ public partial class botones : MonoBehaviour
                 boton3 = true;
             }
         }
-        if (boton3 == siempre)
+        if (boton3)
         {
             if (GUI.Button(new Rect(250, 100, boton.width*0.8f, boton.height*0.8f), boton, GUIStyle.none))
             {
@@ -60,7 +59,7 @@ public partial class botones : MonoBehaviour
                 boton4 = true;
             }
         }
-        if (boton4 == siempre)
+        if (boton4)
         {
             if (GUI.Button(new Rect(350, 50, boton.width*0.8f, boton.height*0.7f), boton, GUIStyle.none))
             {
@@ -69,7 +68,7 @@ public partial class botones : MonoBehaviour
                 boton5 = true;
             }
         }
-        if (boton5 == siempre)
+        if (boton5)
         {
             if (GUI.Button(new Rect(600, 400,  boton.width*0.8f, boton.height*0.7f), boton, GUIStyle.none))
             {
@@ -78,7 +77,7 @@ public partial class botones : MonoBehaviour
                 boton6 = true;
             }
         }
-        if (boton6 == siempre)
+        if (boton6)
         {
             if (GUI.Button(new Rect(350, 400, boton.width*0.8f, boton.height*0.7f), boton, GUIStyle.none))
             {
@@ -89,7 +88,7 @@ public partial class botones : MonoBehaviour
         }
         if (contador != 0)
         {
-            if (boton7 == siempre)
+            if (boton7)
             {
                 if (GUI.Button(new Rect(400, 150, boton.width*0.8f, boton.height*0.7f), boton, GUIStyle.none))
                 {
@@ -98,7 +97,7 @@ public partial class botones : MonoBehaviour
                 }
             }
         }
-        if (botonSalir == siempre)
+        if (botonSalir)
         { 
             if (contFloat >= 6)
             {

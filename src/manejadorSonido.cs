@@ -14,14 +14,13 @@ public partial class manejadorSonido : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () 
     {
-        bool siSono = true;
-        if (tocoBoton == siSono)
+        if (tocoBoton)
         { tocoBoton = false; audio.PlayOneShot(sonidoRegalo); }
 
-        if (botonNoFunciona == siSono)
+        if (botonNoFunciona)
         { botonNoFunciona = false; audio.PlayOneShot(sonidofallo); }
 
-        if (gritoTerror == siSono)
+        if (gritoTerror)
         { gritoTerror = false; audio.PlayOneShot(grito); }
 	}
 }

@@ -12,8 +12,7 @@ public partial class mostradorFoto : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-        bool siempre = true;
-        if (mostrarFoto == siempre)
+        if (mostrarFoto)
         {
             mostrarFoto = false;
             fotoMiedo.SetActiveRecursively(true);

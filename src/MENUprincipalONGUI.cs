@@ -18,7 +18,6 @@ public partial class MENUprincipalONGUI : MonoBehaviour
     // Use this for initialization
     public virtual void Start()
     {
-        var player = GameObject.Find("PropagLeadbolt");
     }
 
     public virtual void OnGUI()

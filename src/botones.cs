@@ -108,7 +108,7 @@ public partial class botones : MonoBehaviour
                 if (GUI.Button(new Rect(100, 400, 200, 50), "AGAIN!"))
                 {
                     Application.LoadLevel("juegoMiedo1");
-                    var publi2 = (GameObject)Object.Instantiate(publicidad, transform.position, transform.rotation);
+                    Object.Instantiate(publicidad, transform.position, transform.rotation);
                 }
             }
         }

@@ -65,8 +65,6 @@ namespace UnityEngine
             foreach (var c in components) c.gameObject = this;
         }
 
-        public static GameObject Find(string name) => scene.Find(g => g.active && g.name == name);
-
         public void SetActiveRecursively(bool state)
         {
             active = state;

@@ -22,8 +22,8 @@ public partial class Gui : MonoBehaviour {
     {
         float targetWidth = 800;
         float targetHeight = 480;
-        float xscale = (float) Screen.width / targetWidth;
-        float yscale = (float) Screen.height / targetHeight;
+        float xscale = Screen.width / targetWidth;
+        float yscale = Screen.height / targetHeight;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, (new Vector3(xscale, yscale, 1)));
         GUI.skin = menuSkin;
         float myWidth = Screen.width * 0f - xscale * 0.5f;

@@ -24,8 +24,8 @@ public partial class MENUprincipalONGUI : MonoBehaviour
     {
         float targetWidth = 480;
         float targetHeight = 800;
-        float xscale = (float)Screen.width / targetWidth;
-        float yscale = (float)Screen.height / targetHeight;
+        float xscale = Screen.width / targetWidth;
+        float yscale = Screen.height / targetHeight;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, (new Vector3(xscale, yscale, 1)));
         GUI.skin = menuSkin;
         float myWidth = Screen.width * 0.05f - xscale * 0.5f;

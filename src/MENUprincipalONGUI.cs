@@ -28,10 +28,10 @@ public partial class MENUprincipalONGUI : MonoBehaviour
         float yscale = Screen.height / targetHeight;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, (new Vector3(xscale, yscale, 1)));
         GUI.skin = menuSkin;
-        float myWidth = Screen.width * 0.05f - xscale * 0.5f;
-        float myHeight = Screen.height * 0.55f - yscale * 0.5f;
+        float areaLeft = Screen.width * 0.05f - xscale * 0.5f;
+        float areaTop = Screen.height * 0.55f - yscale * 0.5f;
 
-        GUILayout.BeginArea(new Rect(myWidth, myHeight, areaWidth, areaHeight));
+        GUILayout.BeginArea(new Rect(areaLeft, areaTop, areaWidth, areaHeight));
 
         if ( BotonPrendido)
         { 
